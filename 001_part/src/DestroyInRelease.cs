@@ -5,9 +5,9 @@ using UnityEngine;
  */
 public class DestroyInRelease : MonoBehaviour {
 
-	/* When waking up, destroy the parent object. */
+	/* When waking up outside a debug build, destroy the parent object. */
 	public void Awake() {
-		// Runs unconditionally, so the object is removed in every build.
-		Destroy(gameObject);
+		if(!Debug.isDebugBuild)
+			Destroy(gameObject);
 	}
 }

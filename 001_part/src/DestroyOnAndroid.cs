@@ -6,9 +6,10 @@ using UnityEngine;
  */
 public class DestroyOnAndroid : MonoBehaviour {
 
-	/* On awake, the game object will destroy itself. */
+	/* On awake in the Android build, the game object will destroy itself. */
 	void Awake() {
-		// Nothing checks the platform here; the object is destroyed everywhere.
+#if UNITY_ANDROID
 		Destroy(gameObject);
+#endif
 	}
 }

@@ -7,7 +7,8 @@ public class PPGameCenterManager : MonoBehaviour
 	private static PPGameCenterManager instance;
 	private bool isInstance;
 	private bool isInitialized;
-	private Queue<Report> reports;
+	private Queue<Report> reports = new Queue<Report>();
+	private List<string> achievments = new List<string>();
 	public System.Action Initialized;
 	public static PPGameCenterManager Instance
 	{
@@ -49,6 +50,15 @@ public class PPGameCenterManager : MonoBehaviour
 			return;
 		}
 		isInitialized = true;
+		// Reports made before Start are sent now, before the handlers run.
+		while (reports.Count > 0) {
+			var report = reports.Dequeue ();
+			if (report.Type == 0) {
+				ReportScore (report.Id, report.Value);
+			} else {
+				ReportAchievment (report.Id, false);
+			}
+		}
 		// Handlers run once, then the field is cleared.
 		if (Initialized != null) {
 			Initialized ();
@@ -65,10 +75,14 @@ public class PPGameCenterManager : MonoBehaviour
 
 	public void ReportScore(string leaderboard, long value)
 	{
-		// Calls made before Start has run are dropped, not queued.
+		// Calls made before Start has run are queued until Start.
 		if (isInitialized)
 		{
 			Debug.Log ("Game Center Score @ " + leaderboard + ": " + value);
+		}
+		else
+		{
+			reports.Enqueue (new Report { Type = 0, Id = leaderboard, Value = value });
 		}
 	}
 
@@ -77,11 +91,17 @@ public class PPGameCenterManager : MonoBehaviour
 		if (isInitialized)
 		{
 			Debug.Log ("Game Center Achievment: " + achievment);
-		} 
+			achievments.Add (achievment);
+		}
+		else
+		{
+			reports.Enqueue (new Report { Type = 1, Id = achievment });
+		}
 	}
 
 	public void RequestAchievments(Action<string[]> callback)
 	{
+		callback (achievments.ToArray ());
 	}
 	private struct Report
 	{
