@@ -30,13 +30,13 @@ namespace UnityEngine
 		{
 		}
 
-		protected object Invoke(string methodName, object[] args)
+		object Invoke(string methodName, object[] args)
 		{
 			return type.GetMethod(methodName).Invoke(instance, args);
 		}
 
 		/* Java objects come back wrapped, one by one in an array. */
-		protected static T Wrap<T>(object result)
+		static T Wrap<T>(object result)
 		{
 			if (result != null && typeof(T) == typeof(AndroidJavaObject))
 			{
@@ -57,9 +57,10 @@ namespace UnityEngine
 		{
 		}
 
+		/* A class's static methods are called as an object's are, with no instance. */
 		public T CallStatic<T>(string methodName, params object[] args)
 		{
-			return Wrap<T>(Invoke(methodName, args));
+			return Call<T>(methodName, args);
 		}
 	}
 }
