@@ -33,9 +33,8 @@ public class TimeManager : AutoSingletonBehaviour<TimeManager>{
 		TimeController controller = controllers[i];
 		// An empty slot gets a new controller, so this never returns null.
 		if(controller == null) {
-			TimeController newController = new TimeController();
-			controllers[i] = newController;
-			controller = newController;
+			controller = new TimeController();
+			controllers[i] = controller;
 		}
 
 		return controller;
